@@ -1,0 +1,14 @@
+using LanleVel.Controls.EmailManager.Models;
+
+namespace LanleVel.Controls.EmailManager.IEmailSenderInterface
+{
+    public interface IEmailSender
+    {
+        EmailResult SendEmail(string applicaiton, string files);
+
+        /// <summary>
+        /// Turns the client's registry default value into its executable path.
+        /// </summary>
+        string ExtractApplicationPath(string input);
+    }
+}

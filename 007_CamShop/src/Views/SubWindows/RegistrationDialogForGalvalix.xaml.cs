@@ -1,0 +1,24 @@
+using System.Windows;
+using System.Windows.Controls;
+using CamShop.Enums;
+using CamShop.Model;
+using CamShop.Util;
+using CamShop.Util.HelperUtil;
+using Microsoft.Win32;
+
+namespace CamShop.Views.SubWindows
+{
+    /// <summary>
+    /// RegistrationDialogForGalvalix.xaml
+    /// </summary>
+    public partial class RegistrationDialogForGalvalix : Window
+    {
+        /// <summary>
+        /// The dialog only loads its XAML; its checkbox is declared there.
+        /// </summary>
+        public RegistrationDialogForGalvalix()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,5 @@
+#!/bin/sh
+# Builds the native stand-ins of stubs/ into the folder given ($1), beside the assemblies that load them.
+set -e
+here=$(dirname "$0")
+gcc -shared -fPIC -O2 -Wall -o "$1/libCmOCRSDK_IRIS.so" "$here/CmOCRSDK_IRIS.c"

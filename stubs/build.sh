@@ -3,3 +3,4 @@
 set -e
 here=$(dirname "$0")
 gcc -shared -fPIC -O2 -Wall -o "$1/libCmOCRSDK_IRIS.so" "$here/CmOCRSDK_IRIS.c"
+gcc -shared -fPIC -O2 -Wall -o "$1/libCmConvert.so" "$here/CmConvert.c" $(pkg-config --cflags --libs MagickWand)

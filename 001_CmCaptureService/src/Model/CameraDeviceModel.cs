@@ -1,4 +1,4 @@
-using CmCaptureSDKHelper;
+using static CmCaptureService.CmCaptureSDKHelper;
 using CmCaptureService.Enum;
 using System;
 using System.Collections.Generic;
@@ -240,7 +240,7 @@ namespace CmCaptureService.Model
         /// </summary>
         private void OnRecvFrame(IntPtr src, int width, int height, int size)
         {
-            if (!stopRender)
+            if (stopRender)
                 return;
             // Without a WPF Application there is no dispatcher to render on, so the frame is
             // dropped.

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using CamShop;
-using LanleVel.Directory;
 
 namespace CamShop.Controls
 {

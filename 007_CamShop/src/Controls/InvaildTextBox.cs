@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using LanleVel.Log;
+using LanleVel.Controls.Transforms;
 
 namespace CamShop.Controls
 {
@@ -44,7 +44,7 @@ namespace CamShop.Controls
             {
 
                 // A failure is only logged, and the border keeps its previous color.
-                LogHelper.LogInfo(ex.Message);
+                LogService.WriteLog(ex.Message);
             }
         }
 

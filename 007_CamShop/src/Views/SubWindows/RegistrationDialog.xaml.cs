@@ -2,8 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using CamShop.Enums;
 using CamShop.Model;
-using CamShop.Util;
-using CamShop.Util.HelperUtil;
 using Microsoft.Win32;
 
 namespace CamShop.Views.SubWindows

@@ -65,7 +65,8 @@ namespace CamShop.Views.Visualizer
                 var fucView = new FucView();
                 AddChild(fucView);
                 // AllowsTransparency can only be set before the window is first shown, which is
-                // why it is set here in the constructor.
+                // why it is set here in the constructor, and only on a window without a style.
+                WindowStyle = WindowStyle.None;
                 AllowsTransparency = true;
             }
 

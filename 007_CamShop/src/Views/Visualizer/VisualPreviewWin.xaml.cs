@@ -115,8 +115,9 @@ namespace CamShop.Views.Visualizer
             switch (System.Windows.Application.Current.MainWindow.WindowState)
             {
                 case System.Windows.WindowState.Maximized:
-                    // On maximize the adorner is only detached, not discarded, so a later Normal
-                    // state re-adds the same instance.
+                case System.Windows.WindowState.Minimized:
+                    // On maximize or minimize the adorner is only detached, not discarded, so a later
+                    // Normal state re-adds the same instance.
                     if (resizeAdorner != null)
                     {
                         layer.Remove(resizeAdorner);
@@ -127,8 +128,7 @@ namespace CamShop.Views.Visualizer
                     {
                         resizeAdorner = new WindowResizeAdorner(Content as UIElement);
                     }
-                    // The adorner is added on every Normal state without checking whether it is
-                    // already on the layer.
+                    // Every other state has detached the adorner, so it is off the layer here.
                     layer.Add(resizeAdorner);
                     break;
             }

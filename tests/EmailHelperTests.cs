@@ -62,8 +62,10 @@ namespace Tests
         {
             Register("Foxmail", "\"" + Client + "\" \"%1\"");
             Register("YoMail", Path.Combine(folder, "missing.exe"));
+            Register("Thunderbird", Client);
             ICollection<string> names = EmailHelper.GetEmailNameCollection();
             Assert.Contains("Foxmail", names);
+            Assert.Contains("Thunderbird", names);
             Assert.DoesNotContain("YoMail", names);
         }
 
@@ -89,9 +91,18 @@ namespace Tests
         }
 
         [Fact]
+        public void AttachmentThatCannotBeReadFailsTheSend()
+        {
+            Register("Thunderbird", Client + ",0");
+            Assert.Throws<FileNotFoundException>(() => EmailHelper.Send("Thunderbird", new[] { Attachment("a.pdf"), Path.Combine(folder, "gone.jpg") }));
+        }
+
+        [Fact]
         public void UnregisteredClientGetsNoneArgumentAndUnknownNameThrows()
         {
             Assert.Equal(EmailResult.NoneArgument, EmailHelper.Send("Microsoft Outlook", new[] { Attachment("a.pdf") }));
+            Assert.Equal(EmailResult.NoneArgument, EmailHelper.Send("Foxmail", new[] { Attachment("a.pdf") }));
+            Assert.Equal(EmailResult.NoneArgument, EmailHelper.Send("Thunderbird", new[] { Attachment("a.pdf") }));
             Assert.Throws<ArgumentException>(() => EmailHelper.Send("Pigeon", new[] { Attachment("a.pdf") }));
         }
     }

@@ -24,10 +24,10 @@ namespace CmCaptureService
         /// </summary>
         private const string SDK_DLL_PATH = @"\CamSDK\CmCapture.dll";
         /// <summary>
-        /// Only GetDetectRectMulti(String) binds this library. It is loaded separately from the one
-        /// at SDK_DLL_PATH and does not share its state.
+        /// Only GetDetectRectMulti(String) binds this library. It sits in the same CamSDK folder, but
+        /// is loaded separately from the one at SDK_DLL_PATH and does not share its state.
         /// </summary>
-        private const string SDK_DLL_PATH4 =@"D:\IxlaRix\trunk\Release\CamSDK\CmCapture4.dll";
+        private const string SDK_DLL_PATH4 =@"\CamSDK\CmCapture4.dll";
         
 
 

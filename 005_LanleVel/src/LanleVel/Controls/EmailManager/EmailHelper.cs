@@ -91,7 +91,7 @@ namespace LanleVel.Controls.EmailManager
                 if (subKey == null)
                     return string.Empty;
                 objSoftWarePath = subKey.GetValue("");
-                if (subKey.GetValueKind("") == RegistryValueKind.String)
+                if (objSoftWarePath != null && subKey.GetValueKind("") == RegistryValueKind.String)
                     mailerPath = objSoftWarePath.ToString();
                 return mailerPath;
             }
@@ -164,8 +164,9 @@ namespace LanleVel.Controls.EmailManager
             }
             catch (Exception exception)
             {
-                // Errors are only printed, so Send still passes the archive path on.
+                // Errors are printed and thrown on, so Send passes no missing or partial archive on.
                 Console.WriteLine("Exception during processing {0}", exception);
+                throw;
             }
         }
 

@@ -26,8 +26,8 @@ namespace LanleVel.Controls.EmailManager.EmailSender
         public string ExtractApplicationPath(string input)
         {
             // Keeps everything before the last space, so "C:\F\F.exe" %1 becomes "C:\F\F.exe" (the
-            // caller strips quotes).
-            input = input.Substring(0, input.LastIndexOf(" "));
+            // caller strips quotes); a value with no space, or none at all, is kept whole.
+            input = input.LastIndexOf(" ") < 0 ? input : input.Substring(0, input.LastIndexOf(" "));
             return input;
 
         }

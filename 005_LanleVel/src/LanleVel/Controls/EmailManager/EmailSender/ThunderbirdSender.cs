@@ -23,8 +23,9 @@ namespace LanleVel.Controls.EmailManager.EmailSender
         }
         public string ExtractApplicationPath(string input)
         {
-            // DefaultIcon values have the form path,index, so C:\T\t.exe,0 becomes C:\T\t.exe.
-            input = input.Substring(0, input.LastIndexOf(","));
+            // DefaultIcon values have the form path,index, so C:\T\t.exe,0 becomes C:\T\t.exe; a
+            // value with no index, or none at all, is kept whole.
+            input = input.LastIndexOf(",") < 0 ? input : input.Substring(0, input.LastIndexOf(","));
             return input;
         }
     }

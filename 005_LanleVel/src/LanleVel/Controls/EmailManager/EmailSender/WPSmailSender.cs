@@ -24,8 +24,9 @@ namespace LanleVel.Controls.EmailManager.EmailSender
 
         public string ExtractApplicationPath(string input)
         {
-            // Cuts at the last comma of the DefaultIcon value, so C:\W\w.exe,0 becomes C:\W\w.exe.
-            input = input.Substring(0, input.LastIndexOf(","));
+            // Cuts at the last comma of the DefaultIcon value, so C:\W\w.exe,0 becomes C:\W\w.exe; a
+            // value with no comma, or none at all, is kept whole.
+            input = input.LastIndexOf(",") < 0 ? input : input.Substring(0, input.LastIndexOf(","));
             return input;
         }
     }

@@ -25,10 +25,9 @@ namespace LanleVel.Controls.Draw
                 {
                     try
                     {
-                        IntPtr pt1 = src;
-                        d3dSource.Render(pt1);
+                        d3dSource.Render(src);
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         return null;
                     }
@@ -40,7 +39,7 @@ namespace LanleVel.Controls.Draw
 
                 return d3dSource.ImageSource;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return null;
             }

@@ -28,14 +28,14 @@ namespace CmConvertService.lmpl
             // an empty list still calls ConvertToTif.
             foreach (var item in imageList)
             {
-                IntPtr intPtr = Ascii2UTF8(item);
-                CmConvertHelper.AddFileToTIFList(intPtr);
+                IntPtr filePtr = StringToHGlobalUtf8(item);
+                CmConvertHelper.AddFileToTIFList(filePtr);
                 // The native side is handed a copy for the call only, so the buffer is freed right
                 // after queuing.
-                Marshal.FreeHGlobal(intPtr);
+                Marshal.FreeHGlobal(filePtr);
             }
 
-            IntPtr buffer = Ascii2UTF8(dstPath);
+            IntPtr buffer = StringToHGlobalUtf8(dstPath);
             int ret = CmConvertHelper.ConvertToTif(buffer);
             Marshal.FreeHGlobal(buffer);
             // Clears the queued TIF list afterwards so the next conversion starts empty; 2 selects
@@ -61,23 +61,23 @@ namespace CmConvertService.lmpl
 
             foreach (var item in imageList)
             {
-                IntPtr filePtr = Ascii2UTF8(item);
+                IntPtr filePtr = StringToHGlobalUtf8(item);
                 CmConvertHelper.AddFileToPDFList(filePtr);
                 Marshal.FreeHGlobal(filePtr);
             }
 
             // Low compression keeps more quality: Low gives 90, Standard 70, High 50.
-            int JpegCompressRate;
+            int jpegQuality;
             switch (compression)
             {
                 case ImageCompressionEnum.Standard:
-                    JpegCompressRate = 70;
+                    jpegQuality = 70;
                     break;
                 case ImageCompressionEnum.Low:
-                    JpegCompressRate = 90;
+                    jpegQuality = 90;
                     break;
                 case ImageCompressionEnum.High:
-                    JpegCompressRate = 50;
+                    jpegQuality = 50;
                     break;
                 default:
                     // Thrown after files are already queued, so the PDF list is not cleared on
@@ -85,8 +85,8 @@ namespace CmConvertService.lmpl
                     throw new ArgumentOutOfRangeException(nameof(compression), compression, null);
             }
 
-            IntPtr buffer = Ascii2UTF8(dstPath);
-            int ret = CmConvertHelper.ConvertToPDF(buffer, JpegCompressRate);
+            IntPtr buffer = StringToHGlobalUtf8(dstPath);
+            int ret = CmConvertHelper.ConvertToPDF(buffer, jpegQuality);
             Marshal.FreeHGlobal(buffer);
             // Clears the queued PDF list so the next call starts empty.
             CmConvertHelper.ClearConvert(1);
@@ -104,12 +104,11 @@ namespace CmConvertService.lmpl
         }
 
         /// <summary>
-        /// ASCII编码转utf8编码
+        /// 字符串转以0结尾的utf8编码
         /// </summary>
-        /// <param name="path">ASCII字符串缓存</param>
-        private IntPtr Ascii2UTF8(string path)
+        /// <param name="path">字符串</param>
+        private IntPtr StringToHGlobalUtf8(string path)
         {
-            // Paths are passed as UTF-8, whatever the method name says.
             byte[] stringByte = Encoding.UTF8.GetBytes(path);
             // One extra byte for the terminating zero; the caller must free the buffer with
             // FreeHGlobal.

@@ -28,8 +28,7 @@ namespace CmOcrService.Impl
                 // side, so the buffer size depends on the marshaller's handling.
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
                 IrisOcrHelper.CmOCRSDK_GetLanguageName(i, sb);
-                string strLang = sb.ToString();
-                languageDic.Add(i, strLang);
+                languageDic.Add(i, sb.ToString());
             }
             return languageDic;
         }
@@ -59,8 +58,7 @@ namespace CmOcrService.Impl
         /// </summary>
         int IOcrService.CancelRecognize()
         {
-            int nRet = IrisOcrHelper.CmOCRSDK_CancelProcess();
-            return nRet;
+            return IrisOcrHelper.CmOCRSDK_CancelProcess();
         }
 
         /// <summary>
@@ -75,8 +73,8 @@ namespace CmOcrService.Impl
             IrisOcrHelper.CmOCRSDK_Init();
             // Paths go to the native side as null-terminated UTF-8 in unmanaged memory. Each
             // buffer must be freed only after the native call has returned.
-            var iUrl = Ascii2UTF8(src);
-            var oUrl = Ascii2UTF8(dst);
+            var iUrl = StringToHGlobalUtf8(src);
+            var oUrl = StringToHGlobalUtf8(dst);
             // The angle parameter keeps its default of 0.
             int nRet = IrisOcrHelper.CmOCRSDK_DetectOrientation(iUrl, oUrl, languageName);
             System.Runtime.InteropServices.Marshal.FreeHGlobal(iUrl);
@@ -179,25 +177,24 @@ namespace CmOcrService.Impl
             {
                 // Each buffer is freed right after it is added to the list, so the native side has
                 // to copy the path during the call.
-                var srcUrl = Ascii2UTF8(item);
+                var srcUrl = StringToHGlobalUtf8(item);
                 IrisOcrHelper.CmOCRSDK_AddFileToRecognizeList(srcUrl);
                 System.Runtime.InteropServices.Marshal.FreeHGlobal(srcUrl);
             }
 
-            var tartUrl = Ascii2UTF8(dstPath);
+            var dstUrl = StringToHGlobalUtf8(dstPath);
             // Returns the native status code unchanged, so 0 means success as it does in
             // DetectOrientation.
-            int nRet = IrisOcrHelper.CmOCRSDK_ConvertToFile(tartUrl, language);
-            System.Runtime.InteropServices.Marshal.FreeHGlobal(tartUrl);
+            int nRet = IrisOcrHelper.CmOCRSDK_ConvertToFile(dstUrl, language);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(dstUrl);
             return nRet;
         }
 
         /// <summary>
-        /// Despite the name, this encodes the full string as UTF-8 and adds a terminating zero
-        /// byte. For example, "a.png" becomes 5 bytes plus 1. The caller owns the buffer and must
-        /// free it with FreeHGlobal.
+        /// Encodes the full string as UTF-8 and adds a terminating zero byte. For example, "a.png"
+        /// becomes 5 bytes plus 1. The caller owns the buffer and must free it with FreeHGlobal.
         /// </summary>
-        private IntPtr Ascii2UTF8(string path)
+        private IntPtr StringToHGlobalUtf8(string path)
         {
             byte[] b = System.Text.Encoding.UTF8.GetBytes(path);
             IntPtr pt = System.Runtime.InteropServices.Marshal.AllocHGlobal(b.Length + 1);

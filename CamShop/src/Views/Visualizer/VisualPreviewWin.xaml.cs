@@ -62,8 +62,7 @@ namespace CamShop.Views.Visualizer
                 this.MouseLeftButtonUp += VisualPreviewWin_MouseLeftButtonUp;
 
                 DataContext = ViewModelLocator.GetInstance().CommonMainViewModel;
-                var fucView = new FucView();
-                AddChild(fucView);
+                AddChild(new FucView());
                 // AllowsTransparency can only be set before the window is first shown, which is
                 // why it is set here in the constructor, and only on a window without a style.
                 WindowStyle = WindowStyle.None;

@@ -26,12 +26,12 @@ namespace LanleVel.Controls.EmailManager
             {
                 var sender = EmailSenderFactory.BuildSender(item.Key);
                 // Clients with no registry default value are skipped without building a path.
-                var appraitoin = TryGetSoftwarePath(item.Key);
-                if (string.IsNullOrEmpty(appraitoin) == false)
+                var registryValue = TryGetSoftwarePath(item.Key);
+                if (string.IsNullOrEmpty(registryValue) == false)
                 {
                     // Quotes are removed because registry command values may wrap the path in
                     // quotes. A client is listed only if that path names an existing file.
-                    if (File.Exists(sender.ExtractApplicationPath(appraitoin).Replace("\"", "")))
+                    if (File.Exists(sender.ExtractApplicationPath(registryValue).Replace("\"", "")))
                     {
                         results.Add(item.Key);
                     }
@@ -49,8 +49,8 @@ namespace LanleVel.Controls.EmailManager
         public static EmailResult Send(string emailKey, ICollection<string> filePath)
         {
             var sender = EmailSenderFactory.BuildSender(emailKey);
-            string appraitoin = TryGetSoftwarePath(emailKey);
-            string application = sender.ExtractApplicationPath(appraitoin);
+            string registryValue = TryGetSoftwarePath(emailKey);
+            string application = sender.ExtractApplicationPath(registryValue);
             string mailPath = string.Empty;
             // Only a single PDF is attached as is, with a case-insensitive extension check.
             // Anything else, including a single non-PDF file, goes into a ZIP.
@@ -99,9 +99,9 @@ namespace LanleVel.Controls.EmailManager
             {
                 throw new System.Security.SecurityException("You have no right to read the registry!", ex);
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                throw new Exception("Reading registry error!", ex2);
+                throw new Exception("Reading registry error!", ex);
             }
             finally
             {
@@ -130,19 +130,19 @@ namespace LanleVel.Controls.EmailManager
             {
                 var fileStreams = File.Create(zipFilePath);
                 // Disposing the ZIP stream also closes the file stream it wraps.
-                using (var stream1 = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(fileStreams))
+                using (var zipStream = new ZipOutputStream(fileStreams))
                 {
 
-                    stream1.SetLevel(9);
+                    zipStream.SetLevel(9);
                     byte[] writerDatas = new byte[4096];
                     foreach (var item in filePath)
                     {
 
                         // Only the file name is stored, so folders are flattened and files with
                         // the same name get the same entry name.
-                        var entry1 = new ICSharpCode.SharpZipLib.Zip.ZipEntry(Path.GetFileName(item));
-                        entry1.DateTime = DateTime.Now;
-                        stream1.PutNextEntry(entry1);
+                        var entry = new ZipEntry(Path.GetFileName(item));
+                        entry.DateTime = DateTime.Now;
+                        zipStream.PutNextEntry(entry);
 
                         using (var stream = File.OpenRead(item))
                         {
@@ -152,14 +152,14 @@ namespace LanleVel.Controls.EmailManager
                                 // Read returns 0 at end of file, so the last write has zero length
                                 // and the loop ends.
                                 count = stream.Read(writerDatas, 0, writerDatas.Length);
-                                stream1.Write(writerDatas, 0, count);
+                                zipStream.Write(writerDatas, 0, count);
                             } while (count > 0);
                         }
                     }
                     // Finish writes the archive's central directory. Without it the ZIP cannot be
                     // read.
-                    stream1.Finish();
-                    stream1.Close();
+                    zipStream.Finish();
+                    zipStream.Close();
                 }
             }
             catch (Exception exception)

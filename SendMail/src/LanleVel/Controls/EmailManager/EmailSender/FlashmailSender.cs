@@ -10,9 +10,9 @@ namespace LanleVel.Controls.EmailManager.EmailSender
     /// </summary>
     public class FlashmailSender : IEmailSender
     {
-        public EmailResult SendEmail(string applicaiton, string files)
+        public EmailResult SendEmail(string application, string files)
         {
-            if (string.IsNullOrEmpty(applicaiton))
+            if (string.IsNullOrEmpty(application))
                 return EmailResult.NoneArgument;
             string path = AppDomain.CurrentDomain.BaseDirectory;
             string strArguments = "/a ";
@@ -20,7 +20,7 @@ namespace LanleVel.Controls.EmailManager.EmailSender
             strArguments += "\"" + files + "\" ";
 
             // Success only means the shell was asked to start the client.
-            API.ShellExecute(IntPtr.Zero, "open", applicaiton, strArguments, path, ShowCommands.SW_NORMAL);
+            API.ShellExecute(IntPtr.Zero, "open", application, strArguments, path, ShowCommands.SW_NORMAL);
             return EmailResult.Success;
 
         }

@@ -11,16 +11,16 @@ namespace LanleVel.Controls.EmailManager.EmailSender
     /// </summary>
     public class YoMailSender : IEmailSender
     {
-        public EmailResult SendEmail(string applicaiton, string files)
+        public EmailResult SendEmail(string application, string files)
         {
-            if (string.IsNullOrEmpty(applicaiton))
+            if (string.IsNullOrEmpty(application))
                 return EmailResult.NoneArgument;
             string path = AppDomain.CurrentDomain.BaseDirectory;
             string strArguments = "/a ";
 
             strArguments += "\"" + files + "\" ";
 
-            API.ShellExecute(IntPtr.Zero, "open", applicaiton, strArguments, path, ShowCommands.SW_NORMAL);
+            API.ShellExecute(IntPtr.Zero, "open", application, strArguments, path, ShowCommands.SW_NORMAL);
             return EmailResult.Success;
         }
         public string ExtractApplicationPath(string input)

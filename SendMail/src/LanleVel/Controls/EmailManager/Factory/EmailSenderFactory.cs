@@ -16,7 +16,7 @@ namespace LanleVel.Controls.EmailManager.Factory
         private const string QQMAIL = "QQmail";
         private const string WPSMAIL = "WPSmail";
         private const string YOMAIL = "YoMail";
-        private const string THUNDERBIRDSENDER = "Thunderbird";
+        private const string THUNDERBIRD = "Thunderbird";
         private const string FLASHMAIL = "Flashmail";
         /// <summary>
         /// Public and settable. GetEmailNameCollection builds a sender for every key here, so each
@@ -30,7 +30,7 @@ namespace LanleVel.Controls.EmailManager.Factory
             Email.Add(OUTLOOK, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\OUTLOOK.exe\");
             Email.Add(WPSMAIL, @"SOFTWARE\Classes\WPSMail.Url.mailto\DefaultIcon\");
             Email.Add(YOMAIL, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\YoMail.exe\");
-            Email.Add(THUNDERBIRDSENDER, @"SOFTWARE\Classes\Thunderbird.Url.mailto\DefaultIcon\");
+            Email.Add(THUNDERBIRD, @"SOFTWARE\Classes\Thunderbird.Url.mailto\DefaultIcon\");
             Email.Add(FLASHMAIL, @"SOFTWARE\Classes\mailto\DefaultIcon\");
         }
 
@@ -46,7 +46,7 @@ namespace LanleVel.Controls.EmailManager.Factory
                     return new WPSmailSender();
                 case YOMAIL:
                     return new YoMailSender();
-                case THUNDERBIRDSENDER:
+                case THUNDERBIRD:
                     return new ThunderbirdSender();
                 case FLASHMAIL:
                     return new FlashmailSender();

@@ -4,7 +4,7 @@ namespace LanleVel.Controls.EmailManager.IEmailSenderInterface
 {
     public interface IEmailSender
     {
-        EmailResult SendEmail(string applicaiton, string files);
+        EmailResult SendEmail(string application, string files);
 
         /// <summary>
         /// Turns the client's registry default value into its executable path.
